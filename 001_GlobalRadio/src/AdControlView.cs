@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace GlobalRadio
+{
+    /// <summary>
+    /// The ad banner on UWP; ads are not part of this build, so it is a plain view.
+    /// </summary>
+    public class AdControlView : View
+    {
+    }
+}
