@@ -3,6 +3,29 @@
 namespace GlobalRadio.Droid {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
     public partial class Resource {
+        
+        public partial class Drawable {
+            
+            // aapt resource value: 0x7F080000
+            public const int ic_close_notification = 2131230720;
+            
+            // aapt resource value: 0x7F080001
+            public const int ic_gr_notification = 2131230721;
+            
+            // aapt resource value: 0x7F080002
+            public const int ic_pause_notification = 2131230722;
+            
+            // aapt resource value: 0x7F080003
+            public const int ic_play_notification = 2131230723;
+            
+            static Drawable() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Drawable() {
+            }
+        }
+        
         public partial class Styleable {
             public static int[] ActionBar = new int[] {
                     2130903092,
