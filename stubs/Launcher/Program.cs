@@ -185,6 +185,11 @@ namespace GlobalRadio.Launcher
                 }
                 Label info = page.FindByName<Label>("lbStationInfo");
                 screen.AppendLine($"Player: {info.Text} | {App.stplCur.PlayPauseImage}");
+                string[] moving = new[] { "TranslateAnimation", "RotateAnimation" }.Where(page.AnimationIsRunning).ToArray();
+                if (moving.Length > 0)
+                {
+                    screen.AppendLine("Animating: " + string.Join(", ", moving));
+                }
             }
             MediaPlayer player = MediaPlayer.Current;
             if (player != null && player.IsPlaying)
