@@ -35,7 +35,7 @@ namespace Android
         /// <summary>Intents of activities started through a Context, oldest first.</summary>
         public static List<Content.Intent> StartedActivities { get; } = new List<Content.Intent>();
 
-        public static Dictionary<Type, App.Service> Services { get; } = new Dictionary<Type, App.Service>();
+        internal static Dictionary<Type, App.Service> Services { get; } = new Dictionary<Type, App.Service>();
 
         public static App.NotificationManager NotificationManager { get; } = new App.NotificationManager();
 

@@ -74,6 +74,7 @@ namespace GlobalRadio.Tests
             Assert.Equal(2, (await db.GetListStationLikeCountryByCountryAndCount(100, "France", "FRAN")).Count);
             Assert.Empty(await db.GetListStationLikeCountryByNotCountryAndCount(100, "France", "FRAN"));
             Assert.Single(await db.GetListStationLikeNameByNotCountryAndCount(100, "Peru", "JAZZ 2"));
+            Assert.Empty(await db.GetListStationLikeNameByCountryAndCount(100, "France", "jazz"));
             Assert.Single(await db.GetListStationLikeCountryByNotCountryAndCount(1, "Peru", "A"));
         }
 
