@@ -89,11 +89,11 @@ namespace GlobalRadio.Launcher
                     list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(int.Parse(arg) - 1);
                     break;
                 case "button":
+                    int n = int.Parse(arg) - 1;
                     View content = Content(page);
-                    IEnumerable<Button> buttons = content is AboutPage
-                        ? Descendants(content).OfType<Button>()
-                        : Descendants(ContentList(page).TemplatedItems[int.Parse(arg) - 1]).OfType<Button>();
-                    Click(content is AboutPage ? buttons.ElementAt(int.Parse(arg) - 1) : buttons.First());
+                    Click(content is AboutPage
+                        ? Descendants(content).OfType<Button>().ElementAt(n)
+                        : Descendants(ContentList(page).TemplatedItems[n]).OfType<Button>().First());
                     break;
                 case "search":
                     SearchBar bar = page.FindByName<SearchBar>("sbStation");
