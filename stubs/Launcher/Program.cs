@@ -80,37 +80,62 @@ namespace GlobalRadio.Launcher
             switch (words[0])
             {
                 case "menu":
-                    ListView menu = new[] { "lvMaster", "lvSetting" }.Select(n => page.FindByName<ListView>(n))
-                        .First(l => l.ItemsSource.Cast<MasterPageItem>().Any(x => x.Title == arg));
-                    menu.SelectedItem = menu.ItemsSource.Cast<MasterPageItem>().First(x => x.Title == arg);
+                    ListView menu = new[] { "lvMaster", "lvSetting" }.Select(n => page?.FindByName<ListView>(n))
+                        .FirstOrDefault(l => l != null && l.ItemsSource.Cast<MasterPageItem>().Any(x => x.Title == arg));
+                    if (Found(menu != null, line))
+                    {
+                        menu.SelectedItem = menu.ItemsSource.Cast<MasterPageItem>().First(x => x.Title == arg);
+                    }
                     break;
                 case "tap":
                     ListView list = ContentList(page);
-                    list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(int.Parse(arg) - 1);
+                    object row = int.TryParse(arg, out int r) ? list?.ItemsSource.Cast<object>().ElementAtOrDefault(r - 1) : null;
+                    if (Found(row != null, line))
+                    {
+                        list.SelectedItem = row;
+                    }
                     break;
                 case "button":
-                    int n = int.Parse(arg) - 1;
+                    int n = int.TryParse(arg, out int number) ? number - 1 : -1;
                     View content = Content(page);
-                    Click(content is AboutPage
-                        ? Descendants(content).OfType<Button>().ElementAt(n)
-                        : Descendants(ContentList(page).TemplatedItems[n]).OfType<Button>().First());
+                    ListView rows = ContentList(page);
+                    Button button = content is AboutPage
+                        ? Descendants(content).OfType<Button>().ElementAtOrDefault(n)
+                        : n >= 0 && n < rows?.TemplatedItems.Count ? Descendants(rows.TemplatedItems[n]).OfType<Button>().FirstOrDefault() : null;
+                    if (Found(button != null, line))
+                    {
+                        Click(button);
+                    }
                     break;
                 case "search":
-                    SearchBar bar = page.FindByName<SearchBar>("sbStation");
-                    bar.Text = arg;
-                    if (arg != "")
+                    SearchBar bar = page?.FindByName<SearchBar>("sbStation");
+                    if (Found(bar != null, line))
                     {
-                        ((ISearchBarController)bar).OnSearchButtonPressed();
+                        bar.Text = arg;
+                        if (arg != "")
+                        {
+                            ((ISearchBarController)bar).OnSearchButtonPressed();
+                        }
                     }
                     break;
                 case "play":
-                    Click(page.FindByName<Button>("btnBigPlay"));
+                    if (Found(page != null, line))
+                    {
+                        Click(page.FindByName<Button>("btnBigPlay"));
+                    }
                     break;
                 case "notification":
-                    Phone.NotificationManager.Posted.Values.SelectMany(n => n.Actions).First(a => a.Title == arg).ActionIntent.Send();
+                    var action = Phone.NotificationManager.Posted.Values.SelectMany(n => n.Actions).FirstOrDefault(a => a.Title == arg);
+                    if (Found(action != null, line))
+                    {
+                        action.ActionIntent.Send();
+                    }
                     break;
                 case "answer":
-                    Forms.Alert.SetResult(arg == Forms.Alert.Accept);
+                    if (Found(Forms.Alert != null && (arg == Forms.Alert.Accept || arg == Forms.Alert.Cancel), line))
+                    {
+                        Forms.Alert.SetResult(arg == Forms.Alert.Accept);
+                    }
                     break;
                 case "home":
                     activity.MoveToBackground();
@@ -124,6 +149,15 @@ namespace GlobalRadio.Launcher
             }
         }
 
+        static bool Found(bool onScreen, string line)
+        {
+            if (!onScreen)
+            {
+                Console.WriteLine("nothing to tap: " + line);
+            }
+            return onScreen;
+        }
+
         static void Click(Button button)
         {
             ((IButtonController)button).SendClicked();
@@ -131,12 +165,13 @@ namespace GlobalRadio.Launcher
 
         static View Content(MainPage page)
         {
-            return page.FindByName<Grid>("grdDetail").Children[0];
+            return page?.FindByName<Grid>("grdDetail").Children[0];
         }
 
         static ListView ContentList(MainPage page)
         {
-            return Descendants(Content(page)).OfType<ListView>().First();
+            View content = Content(page);
+            return content == null ? null : Descendants(content).OfType<ListView>().FirstOrDefault();
         }
 
         static IEnumerable<Element> Descendants(Element element)
