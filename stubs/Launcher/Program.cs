@@ -88,7 +88,7 @@ namespace GlobalRadio.Launcher
                     }
                     break;
                 case "tap":
-                    ListView list = ContentList(page);
+                    ListView list = ContentList(Content(page));
                     object row = int.TryParse(arg, out int r) ? list?.ItemsSource.Cast<object>().ElementAtOrDefault(r - 1) : null;
                     if (Found(row != null, line))
                     {
@@ -98,7 +98,7 @@ namespace GlobalRadio.Launcher
                 case "button":
                     int n = int.TryParse(arg, out int number) ? number - 1 : -1;
                     View content = Content(page);
-                    ListView rows = ContentList(page);
+                    ListView rows = ContentList(content);
                     Button button = content is AboutPage
                         ? Descendants(content).OfType<Button>().ElementAtOrDefault(n)
                         : n >= 0 && n < rows?.TemplatedItems.Count ? Descendants(rows.TemplatedItems[n]).OfType<Button>().FirstOrDefault() : null;
@@ -168,9 +168,8 @@ namespace GlobalRadio.Launcher
             return page?.FindByName<Grid>("grdDetail").Children[0];
         }
 
-        static ListView ContentList(MainPage page)
+        static ListView ContentList(View content)
         {
-            View content = Content(page);
             return content == null ? null : Descendants(content).OfType<ListView>().FirstOrDefault();
         }
 
@@ -208,7 +207,7 @@ namespace GlobalRadio.Launcher
                 }
                 else
                 {
-                    ListView list = ContentList(page);
+                    ListView list = ContentList(content);
                     int row = 0;
                     foreach (object item in list.ItemsSource)
                     {
