@@ -273,12 +273,9 @@ namespace GlobalRadio
                     {
                         if (CrossConnectivity.Current.IsConnected)
                         {
-                            // The image flips to pause before the station check; if the current ID
-                            // is not in the list, the button shows pause without starting
-                            // playback.
-                            App.stplCur.PlayPauseImage = "pause.png";
                         if (App.ObStationsPlusTmp.Any(x => x.ID == App.stplCur.ID))
                         {
+                            App.stplCur.PlayPauseImage = "pause.png";
                             // The shared title is replaced with a connecting message; stplCurTmp
                             // keeps the real station name for restoring it on stop.
                             App.stplCur.Title = "Connecting \"" + App.stplCurTmp.Title + "\"";
@@ -316,9 +313,9 @@ namespace GlobalRadio
                     {
                         if (CrossConnectivity.Current.IsConnected)
                         {
-                            App.stplCur.PlayPauseImage = "Icons/pause.png";
                         if (App.ObStationsPlusTmp.Any(x => x.ID == App.stplCur.ID))
                         {
+                            App.stplCur.PlayPauseImage = "Icons/pause.png";
                             App.stplCur.Title = "Connecting \"" + App.stplCurTmp.Title + "\"";
                             StartRunningStationInfo();
                             StartRotateImage();

@@ -45,6 +45,7 @@ namespace GlobalRadio.Tests
             Assert.Contains("Title: Global\n 1. Afghanistan\n", screens[1]);
             Assert.Contains($"*{unitedStates}. United States\n", screens[1]);
             Assert.Contains(" 183. Zimbabwe\n", screens[1]);
+            Assert.Equal("american_samoa.png", Country.GetCountries().Single(c => c.Title == "American Samoa").SourceImage);
             Assert.Contains("Title: Vietnam\n", screens[2]);
             Assert.Equal("Hanoi Music FM; Saigon News", Rows(screens[2]));
         }

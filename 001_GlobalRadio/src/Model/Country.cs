@@ -56,7 +56,7 @@ namespace GlobalRadio.Model
             count++;
             countries.Add(new Country { ID = count, Title = "Algeria", SourceImage = "algeria.png" });
             count++;
-            countries.Add(new Country { ID = count, Title = "American Samoa", SourceImage = "armenia.png" });
+            countries.Add(new Country { ID = count, Title = "American Samoa", SourceImage = "american_samoa.png" });
             count++;
             countries.Add(new Country { ID = count, Title = "Andorra", SourceImage = "andorra.png" });
             count++;
