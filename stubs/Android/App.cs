@@ -112,6 +112,18 @@ namespace Android.App
         {
         }
 
+        /// <summary>As on Android, the service is destroyed once the current call is done; the next start creates it again.</summary>
+        public void StopSelf()
+        {
+            Phone.Post(() =>
+            {
+                if (Phone.Services.Remove(GetType()))
+                {
+                    OnDestroy();
+                }
+            });
+        }
+
         public void StartForeground(int id, Notification notification)
         {
             Phone.NotificationManager.Notify(id, notification);

@@ -63,7 +63,8 @@ namespace Android.Net.Wifi
         Full = 1,
     }
 
-    /// <summary>Counts the Wi-Fi locks held, as the device keeps the radio on while one is.</summary>
+    /// <summary>Counts the Wi-Fi lock references held, as the device keeps the radio on while one is. As on
+    /// Android, a lock is reference-counted: each Acquire needs its own Release.</summary>
     public class WifiManager
     {
         public int LocksHeld { get; private set; }
@@ -76,7 +77,7 @@ namespace Android.Net.Wifi
         public class WifiLock
         {
             readonly WifiManager manager;
-            bool held;
+            int held;
 
             internal WifiLock(WifiManager manager)
             {
@@ -85,18 +86,15 @@ namespace Android.Net.Wifi
 
             public void Acquire()
             {
-                if (!held)
-                {
-                    held = true;
-                    manager.LocksHeld++;
-                }
+                held++;
+                manager.LocksHeld++;
             }
 
             public void Release()
             {
-                if (held)
+                if (held > 0)
                 {
-                    held = false;
+                    held--;
                     manager.LocksHeld--;
                 }
             }

@@ -234,6 +234,10 @@ namespace GlobalRadio.Launcher
             {
                 screen.AppendLine($"Notification: {n.ContentTitle} | {n.ContentText} | {string.Join(", ", n.Actions.Select(a => a.Title))}");
             }
+            if (Phone.WifiManager.LocksHeld > 0)
+            {
+                screen.AppendLine("Wi-Fi lock held: " + Phone.WifiManager.LocksHeld);
+            }
             if (Forms.Alert != null)
             {
                 screen.AppendLine($"Alert: {Forms.Alert.Title} | {Forms.Alert.Message} | {Forms.Alert.Accept}, {Forms.Alert.Cancel}");

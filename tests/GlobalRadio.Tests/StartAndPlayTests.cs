@@ -49,12 +49,15 @@ namespace GlobalRadio.Tests
         {
             string device = NewDevice();
 
-            string screen = Start(device, null, "tap 3").Last();
+            var screens = Start(device, null, "tap 3", "play");
+            string screen = screens[1];
 
             Assert.Contains("*3. Talk of the Town | Talk", screen);
             Assert.Contains("Player: Talk of the Town | pause.png", screen);
             Assert.Contains("Playing: " + StreamOf(device, 5) + "\n", screen);
             Assert.Contains("Notification: Recommend | Talk of the Town | Pause, Close", screen);
+            Assert.Contains("Wi-Fi lock held: 1\n", screen);
+            Assert.DoesNotContain("Wi-Fi lock", screens[2]);
             Assert.Equal(new[] { 1, 5 }, RecentIds(device));
         }
     }

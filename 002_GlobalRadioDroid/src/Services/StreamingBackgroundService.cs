@@ -194,6 +194,7 @@ namespace GlobalRadio.Droid.Services
             {
                 Console.WriteLine("Error in playback resetting: " + args.What);
                 Stop();
+                StartForeground(false);
             };
             
         }
@@ -212,6 +213,7 @@ namespace GlobalRadio.Droid.Services
             {
                 player.Stop();
                 player.Reset();
+                ReleaseWifiLock();
             }
 
             try
@@ -233,6 +235,8 @@ namespace GlobalRadio.Droid.Services
             catch (Exception ex)
             {
                 Console.WriteLine("Unable to start playback: " + ex);
+                Stop();
+                StartForeground(false);
             }
 
         }
@@ -335,7 +339,7 @@ namespace GlobalRadio.Droid.Services
 
             StopForeground(true);
 
-            base.OnDestroy();
+            StopSelf();
         }
 
         void Stop()
