@@ -37,15 +37,16 @@ namespace GlobalRadio.Tests
         [Fact]
         public void GlobalListsTheCountriesAndADetailButtonOpensOneCountry()
         {
-            int vietnam = Country.GetCountries().FindIndex(c => c.Title == "Vietnam") + 1;
-            int unitedStates = Country.GetCountries().FindIndex(c => c.Title == "United States") + 1;
+            var countries = Country.GetCountries();
+            int vietnam = countries.FindIndex(c => c.Title == "Vietnam") + 1;
+            int unitedStates = countries.FindIndex(c => c.Title == "United States") + 1;
 
             var screens = Start(NewDevice(), null, "menu Global", "button " + vietnam);
 
             Assert.Contains("Title: Global\n 1. Afghanistan\n", screens[1]);
             Assert.Contains($"*{unitedStates}. United States\n", screens[1]);
             Assert.Contains(" 183. Zimbabwe\n", screens[1]);
-            Assert.Equal("american_samoa.png", Country.GetCountries().Single(c => c.Title == "American Samoa").SourceImage);
+            Assert.Equal("american_samoa.png", countries.Single(c => c.Title == "American Samoa").SourceImage);
             Assert.Contains("Title: Vietnam\n", screens[2]);
             Assert.Equal("Hanoi Music FM; Saigon News", Rows(screens[2]));
         }
