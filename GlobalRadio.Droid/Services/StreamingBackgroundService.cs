@@ -57,7 +57,7 @@ namespace GlobalRadio.Droid.Services
 
                 // IsDeviceLocked needs API 28, and older versions use the keyguard check. When the
                 // screen is locked, the page animation is left alone.
-                if ((int)Build.VERSION.SdkInt >= 28) 
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.P) 
                 {
                     isFromLockscreen = keyguardManager.IsDeviceLocked;
                 }
@@ -132,14 +132,14 @@ namespace GlobalRadio.Droid.Services
             if (rSt == null)
             {
                 rSt = new RecentStation();
-                rSt.IdStation = (App.stplCurTmp.ID);
+                rSt.IdStation = App.stplCurTmp.ID;
                 rSt.LastPlayed = DateTime.Now;
-                rSt.Image_data = (App.stplCurTmp.Image_data);
-                rSt.IsFavorite = (App.stplCurTmp.IsFavorite);
-                rSt.Source = (App.stplCurTmp.Source);
-                rSt.Title = (App.stplCurTmp.Title);
-                rSt.Description = (App.stplCurTmp.Description);
-                rSt.Genre = (App.stplCurTmp.Genre);
+                rSt.Image_data = App.stplCurTmp.Image_data;
+                rSt.IsFavorite = App.stplCurTmp.IsFavorite;
+                rSt.Source = App.stplCurTmp.Source;
+                rSt.Title = App.stplCurTmp.Title;
+                rSt.Description = App.stplCurTmp.Description;
+                rSt.Genre = App.stplCurTmp.Genre;
                 App.ltRecentSt.Add(rSt);
             }
             else
@@ -151,13 +151,13 @@ namespace GlobalRadio.Droid.Services
 
         }
 
-        private void IntializePlayer()
+        private void InitializePlayer()
         {
             player = new MediaPlayer();
 
             isconnecting = false;
-            // Tell our player to sream music
-            if ((int)Build.VERSION.SdkInt >= 21)
+            // Tell our player to stream music
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 var audioAttributes = new AudioAttributes.Builder().SetFlags(AudioFlags.None).SetLegacyStreamType(Stream.Music).Build();
                 player.SetAudioAttributes(audioAttributes);
@@ -204,7 +204,7 @@ namespace GlobalRadio.Droid.Services
         {
             if (player == null)
             {
-                IntializePlayer();
+                InitializePlayer();
             }
 
             // Reset returns the player to the idle state, which is the only state that accepts a
@@ -218,7 +218,7 @@ namespace GlobalRadio.Droid.Services
 
             try
             {
-                AquireWifiLock();
+                AcquireWifiLock();
                 // Set before the notification is built so the button shows Pause while buffering.
                 // The user can then cancel the connection from the notification.
                 isconnecting = true;
@@ -246,7 +246,7 @@ namespace GlobalRadio.Droid.Services
 
             // Below API 21, or without a current station and its image, nothing is shown and the
             // service is not moved to the foreground.
-            if ((int)Build.VERSION.SdkInt < 21)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
                 return;
 
             if (App.stplCur == null)
@@ -264,7 +264,7 @@ namespace GlobalRadio.Droid.Services
             // below. Reordering those AddAction calls changes the compact view.
             style.SetShowActionsInCompactView(new int[] { 0, 1 });
 
-            var notfBuilder = new NotificationCompat.Builder(this, "globalradio_notificaitonNosound")
+            var notfBuilder = new NotificationCompat.Builder(this, App.CHANNEL_ID)
             .SetContentIntent(pendingIntent)
             .SetStyle(style)
             .SetSmallIcon(Resource.Drawable.ic_gr_notification);
@@ -359,7 +359,7 @@ namespace GlobalRadio.Droid.Services
             ReleaseWifiLock();
         }
 
-        void AquireWifiLock()
+        void AcquireWifiLock()
         {
             if (wifiLock == null)
             {
