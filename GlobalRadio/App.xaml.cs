@@ -147,7 +147,7 @@ namespace GlobalRadio
         protected override async void OnStart ()
         {
             // Android resolves images by bare name, while other platforms use the Icons folder.
-            if(Device.RuntimePlatform == "Android")
+            if(Device.RuntimePlatform == Device.Android)
             {
                 stplCur.PlayPauseImage = "play.png";
             }

@@ -24,30 +24,30 @@ namespace GlobalRadio
             switch (Device.RuntimePlatform)
             {
                 case Device.iOS:
-                    foreach (Country Country in lCountries)
+                    foreach (Country country in lCountries)
                     {
                         // iOS and UWP load flag images from the Icons folder, while Android uses
                         // the bare file name, matching the detail icon paths in the XAML.
-                        Country.SourceImage = "Icons/" + Country.SourceImage;
+                        country.SourceImage = "Icons/" + country.SourceImage;
                     }
                     break;
                 case Device.UWP:
-                    foreach (Country Country in lCountries)
+                    foreach (Country country in lCountries)
                     {
-                        Country.SourceImage = "Icons/" + Country.SourceImage;
+                        country.SourceImage = "Icons/" + country.SourceImage;
                     }
                     break;
             }
 
             lvCountries.ItemsSource = lCountries;
 
-            Country countries = lCountries.FirstOrDefault(x => x.Title == App.us.country);
+            Country userCountry = lCountries.FirstOrDefault(x => x.Title == App.us.country);
 
-            if (countries != null)
+            if (userCountry != null)
             {
                 // Selecting the matching item highlights the user's own country; rows with no
                 // title equal to App.us.country leave nothing selected.
-                lvCountries.SelectedItem = lvCountries.ItemsSource.Cast<Country>().ToList()[lCountries.IndexOf(countries)];
+                lvCountries.SelectedItem = userCountry;
             }
 
             if (lvCountries.SelectedItem != null)

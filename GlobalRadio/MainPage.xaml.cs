@@ -204,7 +204,7 @@ namespace GlobalRadio
             Thread.Sleep(1000);
             // The bound image name is the only play-state flag this page reads; "pause.png" means
             // playing.
-            if (App.stplCur.PlayPauseImage.ToString().Contains("pause.png"))
+            if (App.stplCur.PlayPauseImage.Contains("pause.png"))
             {
                 StartRunningAnimation();
             }

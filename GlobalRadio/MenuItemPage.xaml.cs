@@ -72,7 +72,7 @@ namespace GlobalRadio
             obj.ObStationsPlus.Clear();
 
             // At most 100 stations per country.
-            List<Station> ltStation = await App.Database.GetTopItemsByCountryAsync(100, country);
+            List<Station> ltStation = await App.Database.GetTopItemsByCountryAsync(App.countLocal, country);
             foreach (Station stItem in ltStation)
             {
                 StationPlus stplItem = new StationPlus();
@@ -80,7 +80,7 @@ namespace GlobalRadio
                 stplItem.Title = stItem.Title;
                 stplItem.Genre = stItem.Genre;
                 stplItem.Source = stItem.Source;
-                if(Device.RuntimePlatform == "Android")
+                if(Device.RuntimePlatform == Device.Android)
                 {
                     if (App.ltFavoriteSt.Exists(x => x.IdStation == stItem.ID))
                     {
@@ -154,7 +154,7 @@ namespace GlobalRadio
                     stplItem.Title = reItem.Title;
                     stplItem.Genre = reItem.Genre;
                     stplItem.Source = reItem.Source;
-                    if (Device.RuntimePlatform == "Android")
+                    if (Device.RuntimePlatform == Device.Android)
                     {
                         if (App.ltFavoriteSt.Exists(x => x.IdStation == reItem.ID))
                         {
@@ -204,7 +204,7 @@ namespace GlobalRadio
                 stplItem.Title = stItem.Title;
                 stplItem.Genre = stItem.Genre;
                 stplItem.Source = stItem.Source;
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     // Every row here comes from the favourites list, so the liked glyph is set
                     // without checking App.ltFavoriteSt.
@@ -233,7 +233,7 @@ namespace GlobalRadio
                 stplItem.Title = stItem.Title;
                 stplItem.Genre = stItem.Genre;
                 stplItem.Source = stItem.Source;
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     if (App.ltFavoriteSt.Exists(x => x.IdStation == stItem.ID))
                     {
@@ -270,9 +270,9 @@ namespace GlobalRadio
             // Takes up to 100 stations of the genre from the user's country, then fills the
             // remainder from other countries. For example, 30 local stations leave room for 70
             // others; 100 local ones ask for 0.
-            List<Station> ltStations = await App.Database.GetTopItemsByCountryGenreAsync(100, App.us.country, genre);
+            List<Station> ltStations = await App.Database.GetTopItemsByCountryGenreAsync(App.countByGenre, App.us.country, genre);
             int cnt = ltStations.Count;
-            foreach (Station stItem in await App.Database.GetTopItemsByNotCountryGenreAsync(100 - cnt, App.us.country, genre))
+            foreach (Station stItem in await App.Database.GetTopItemsByNotCountryGenreAsync(App.countByGenre - cnt, App.us.country, genre))
             {
                 ltStations.Add(stItem);
             }
@@ -283,7 +283,7 @@ namespace GlobalRadio
                 stplItem.Title = stItem.Title;
                 stplItem.Genre = stItem.Genre;
                 stplItem.Source = stItem.Source;
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     if (App.ltFavoriteSt.Exists(x => x.IdStation == stItem.ID))
                     {
@@ -324,9 +324,9 @@ namespace GlobalRadio
             obj.ObStationsPlus.Clear();
             // Upper-cased once here so all four queries receive the same form of the filter.
             filter = filter.ToUpper();
-            int cnt = 100;
+            int cnt = App.countByFilter;
             List<Station> ltStations = await App.Database.GetListStationLikeNameByCountryAndCount(cnt, App.us.country, filter);
-            cnt = 100 - ltStations.Count;
+            cnt = App.countByFilter - ltStations.Count;
             // A tier is queried only while the list is short of 100; cnt is recomputed after each
             // tier.
             if (cnt > 0)
@@ -335,7 +335,7 @@ namespace GlobalRadio
                 {
                     ltStations.Add(stItem);
                 }
-                cnt = 100 - ltStations.Count;
+                cnt = App.countByFilter - ltStations.Count;
             }
             if (cnt > 0)
             {
@@ -343,7 +343,7 @@ namespace GlobalRadio
                 {
                     ltStations.Add(stItem);
                 }
-                cnt = 100 - ltStations.Count;
+                cnt = App.countByFilter - ltStations.Count;
             }
             if (cnt > 0)
             {
@@ -351,7 +351,7 @@ namespace GlobalRadio
                 {
                     ltStations.Add(stItem);
                 }
-                cnt = 100 - ltStations.Count;
+                cnt = App.countByFilter - ltStations.Count;
             }
             foreach (Station stItem in ltStations)
             {
@@ -360,7 +360,7 @@ namespace GlobalRadio
                 stplItem.Title = stItem.Title;
                 stplItem.Genre = stItem.Genre;
                 stplItem.Source = stItem.Source;
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     if (App.ltFavoriteSt.Exists(x => x.IdStation == stItem.ID))
                     {
@@ -399,11 +399,11 @@ namespace GlobalRadio
                 // leaves the previous list there. It holds a reference to this view's collection,
                 // not a copy.
                 App.ObStationsPlusTmp = obserStations.ItemsSource as ObservableCollection<StationPlus>;
-                StationPlus stpExit = (obserStations.ItemsSource as ObservableCollection<StationPlus>).FirstOrDefault(x => x.ID == App.stplCur.ID);
-                if (stpExit != null)
+                StationPlus stpExist = (obserStations.ItemsSource as ObservableCollection<StationPlus>).FirstOrDefault(x => x.ID == App.stplCur.ID);
+                if (stpExist != null)
                 {
 
-                    obserStations.SelectedItem = (obserStations.ItemsSource as ObservableCollection<StationPlus>)[(obserStations.ItemsSource as ObservableCollection<StationPlus>).IndexOf(stpExit)];
+                    obserStations.SelectedItem = stpExist;
                     if (obserStations.SelectedItem != null)
                     {
                         this.obserStations.ScrollTo(obserStations.SelectedItem, ScrollToPosition.Center, false);
@@ -414,7 +414,7 @@ namespace GlobalRadio
                     // When the current station is not in this list, the first row is selected only
                     // while the play/pause glyph is the play image. Through ItemSelected, that
                     // selection can start the first station.
-                    if(Device.RuntimePlatform == "Android")
+                    if(Device.RuntimePlatform == Device.Android)
                     {
                         if(App.stplCur.PlayPauseImage== "play.png")
                         {
@@ -433,12 +433,12 @@ namespace GlobalRadio
         }
 
         /// <summary>
-        /// stpExit must be an item of this list. IndexOf returns -1 otherwise, and indexing with it
+        /// stpExist must be an item of this list. IndexOf returns -1 otherwise, and indexing with it
         /// throws.
         /// </summary>
-        public void ChangeSelectedItem(StationPlus stpExit)
+        public void ChangeSelectedItem(StationPlus stpExist)
         {
-            obserStations.SelectedItem = (obserStations.ItemsSource as ObservableCollection<StationPlus>)[(obserStations.ItemsSource as ObservableCollection<StationPlus>).IndexOf(stpExit)];
+            obserStations.SelectedItem = (obserStations.ItemsSource as ObservableCollection<StationPlus>)[(obserStations.ItemsSource as ObservableCollection<StationPlus>).IndexOf(stpExist)];
             if (obserStations.SelectedItem != null)
             {
                 this.obserStations.ScrollTo(obserStations.SelectedItem, ScrollToPosition.Center, false);
@@ -451,63 +451,63 @@ namespace GlobalRadio
             // that Label must stay the Grid's first child. Reordering the template's children
             // breaks this lookup.
             int idClicked = Convert.ToInt32((((sender as Button).Parent as Grid).Children.ElementAt(0) as Label).Text);
-            StationPlus stpExit = (obserStations.ItemsSource as ObservableCollection<StationPlus>).FirstOrDefault(x => x.ID == idClicked);
-            FavoriteStation favExit = App.ltFavoriteSt.FirstOrDefault(x => x.IdStation == idClicked);
+            StationPlus stpExist = (obserStations.ItemsSource as ObservableCollection<StationPlus>).FirstOrDefault(x => x.ID == idClicked);
+            FavoriteStation favExist = App.ltFavoriteSt.FirstOrDefault(x => x.IdStation == idClicked);
             // Android uses bare image names and other platforms the Icons/ folder. The like state
             // is read from the glyph string, so every glyph assignment and comparison must use the
             // same platform prefix.
-            if(Device.RuntimePlatform == "Android")
+            if(Device.RuntimePlatform == Device.Android)
             {
                 // The toggle follows the row's glyph, not App.ltFavoriteSt. The list is changed
                 // only when it disagrees with the new state, which avoids duplicate or
                 // missing-entry removals.
-                if (stpExit.GlyphLike == "like.png")
+                if (stpExist.GlyphLike == "like.png")
                 {
-                    stpExit.GlyphLike = "notlike.png";
-                    stpExit.IsFavorite = false;
-                    if (favExit != null)
+                    stpExist.GlyphLike = "notlike.png";
+                    stpExist.IsFavorite = false;
+                    if (favExist != null)
                     {
                         // The in-memory favourites list changes before the awaited save or delete,
                         // so other lists built meanwhile already see the new state.
-                        App.ltFavoriteSt.Remove(favExit);
-                        await App.DataUserSetting.DeleteFavoriteStation(favExit);
+                        App.ltFavoriteSt.Remove(favExist);
+                        await App.DataUserSetting.DeleteFavoriteStation(favExist);
                     }
                 }
                 else
                 {
-                    stpExit.GlyphLike = "like.png";
-                    stpExit.IsFavorite = true;
-                    if (favExit == null)
+                    stpExist.GlyphLike = "like.png";
+                    stpExist.IsFavorite = true;
+                    if (favExist == null)
                     {
-                        favExit = new FavoriteStation();
-                        favExit.IdStation = idClicked;
-                        App.ltFavoriteSt.Add(favExit);
-                        await App.DataUserSetting.SaveFavoriteStationAsync(favExit);
+                        favExist = new FavoriteStation();
+                        favExist.IdStation = idClicked;
+                        App.ltFavoriteSt.Add(favExist);
+                        await App.DataUserSetting.SaveFavoriteStationAsync(favExist);
                     }
                 }
             }
             else
             {
-                if (stpExit.GlyphLike == "Icons/like.png")
+                if (stpExist.GlyphLike == "Icons/like.png")
                 {
-                    stpExit.GlyphLike = "Icons/notlike.png";
-                    stpExit.IsFavorite = false;
-                    if (favExit != null)
+                    stpExist.GlyphLike = "Icons/notlike.png";
+                    stpExist.IsFavorite = false;
+                    if (favExist != null)
                     {
-                        App.ltFavoriteSt.Remove(favExit);
-                        await App.DataUserSetting.DeleteFavoriteStation(favExit);
+                        App.ltFavoriteSt.Remove(favExist);
+                        await App.DataUserSetting.DeleteFavoriteStation(favExist);
                     }
                 }
                 else
                 {
-                    stpExit.GlyphLike = "Icons/like.png";
-                    stpExit.IsFavorite = true;
-                    if (favExit == null)
+                    stpExist.GlyphLike = "Icons/like.png";
+                    stpExist.IsFavorite = true;
+                    if (favExist == null)
                     {
-                        favExit = new FavoriteStation();
-                        favExit.IdStation = idClicked;
-                        App.ltFavoriteSt.Add(favExit);
-                        await App.DataUserSetting.SaveFavoriteStationAsync(favExit);
+                        favExist = new FavoriteStation();
+                        favExist.IdStation = idClicked;
+                        App.ltFavoriteSt.Add(favExist);
+                        await App.DataUserSetting.SaveFavoriteStationAsync(favExist);
                     }
                 }
             }
@@ -521,7 +521,7 @@ namespace GlobalRadio
             // the next selection is compared against.
             if ((this.obserStations.SelectedItem as StationPlus).Source != App.stplCurTmp.Source)
             {
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     StationPlus stSelected = this.obserStations.SelectedItem as StationPlus;
                     App.stplCur.ID = stSelected.ID;
